@@ -47,7 +47,7 @@ namespace StockPC
             // the exception as terminating.
             try
             {
-                Utilities.LogHelper.Info("非UI线程抛出的未处理异常");
+                Utilities.LogHelper.Info("非UI线程抛出的未处理异常：" + e.ExceptionObject);
             }
             catch (Exception ex)
             {
